@@ -10,10 +10,10 @@ namespace Converter{
 	public class Counter
 	{
 		[XmlAttribute]
-		public String Name;
+		public string Name;
 		public CounterSettings CounterSettings ;
 		public EnumVariableGlobal Global;
-		public String Value;
+		public string Value;
 
 		public Counter(){
 			

@@ -1,5 +1,4 @@
 using System;
-using Fenritor.Module.Utility;
 using System.Xml.Serialization;
 
 namespace Converter

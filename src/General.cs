@@ -221,7 +221,7 @@ namespace Converter
             // A variable name switches the trigger to variable mode, and Repeat is then ignored. A
             // null name also differs from String.Empty, so null takes this branch too. Only an
             // empty string selects repeat mode.
-            if (CarryFromVariableName != String.Empty)
+            if (CarryFromVariableName != string.Empty)
             {
                 CsVar.TriggerMode = enumTriggerMode.ccVariable;
                 CsVar.TriggerParameter = CarryFromVariableName;
@@ -262,9 +262,9 @@ namespace Converter
                 // The trigger parameter can come back either as a string or as an integer. A
                 // string such as "5" is parsed to 5, and a non-numeric string throws. Any other
                 // type leaves Repeat unchanged.
-                if (CsVar.TriggerParameter is String)
+                if (CsVar.TriggerParameter is string)
                 {
-                    Repeat = Convert.ToInt32((String)CsVar.TriggerParameter);
+                    Repeat = Convert.ToInt32((string)CsVar.TriggerParameter);
                 }
                 else if (CsVar.TriggerParameter is Int32)
                 {

@@ -1,5 +1,4 @@
 using System;
-using DONET2;
 using System.Xml.Serialization;
 
 namespace Converter
@@ -75,7 +74,7 @@ namespace Converter
 				CsImage.FileName = this.FileName;
 				// An empty name leaves the image's variable link untouched; a null name is still
 				// passed on.
-				if(this.VariableName != String.Empty){
+				if(this.VariableName != string.Empty){
 					CsImage.VariableName = this.VariableName;
 				}
 			}catch(Exception e){

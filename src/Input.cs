@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using DONET2;
 using System.Runtime.InteropServices;
 using LabelManager2;
 

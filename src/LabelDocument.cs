@@ -1,5 +1,4 @@
 using System;
-using DONET2;
 using System.Xml;
 using System.Xml.Serialization;
 using System.IO;

@@ -1,5 +1,4 @@
 using System;
-using Fenritor.Module.Utility;
 using System.Windows.Forms;
 
 namespace Converter
@@ -194,7 +193,7 @@ namespace Converter
 				//LineSeparatorBackColor
 				objProperty = DocObject.GetPropertyID(1036);
 				// The color arrives as an integer and is kept as an RGB string.
-				LineSeparatorBackColor = Fenritor.Module.Utility.Color.IntColorToRGB((int)objProperty.Value);
+				LineSeparatorBackColor = Converter.Color.IntColorToRGB((int)objProperty.Value);
 				System.Runtime.InteropServices.Marshal.ReleaseComObject(objProperty);
 				
 				//LineHeight

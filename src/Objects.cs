@@ -217,7 +217,7 @@ namespace Converter
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
 
                 oProp = DocObject.GetPropertyID(FillPatternNamePropertyId);
-                FillPatternName = (String)oProp.Value;
+                FillPatternName = (string)oProp.Value;
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
 
                 oProp = DocObject.GetPropertyID(FillBackColorPropertyId);
@@ -233,7 +233,7 @@ namespace Converter
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
 
                 oProp = DocObject.GetPropertyID(OutlinePatternNamePropertyId);
-                OutlinePatternName = (String)oProp.Value;
+                OutlinePatternName = (string)oProp.Value;
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
 
                 oProp = DocObject.GetPropertyID(OutlineBackColorPropertyId);
@@ -253,7 +253,7 @@ namespace Converter
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
 
                 oProp = DocObject.GetPropertyID(ShadowPatternNamePropertyId);
-                ShadowPatternName = (String)oProp.Value;
+                ShadowPatternName = (string)oProp.Value;
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
 
                 oProp = DocObject.GetPropertyID(ShadowBackColorPropertyId);

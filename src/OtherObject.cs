@@ -1,5 +1,4 @@
 using System;
-using DONET2;
 using System.Xml.Serialization;
 
 namespace Converter{
@@ -24,7 +23,7 @@ namespace Converter{
 			try{
 
 				base.ConvertULDToCS(DocObject);
-				if(DataSource != null && DataSource != String.Empty){
+				if(DataSource != null && DataSource != string.Empty){
 					DocObject.DataSourceNames = DataSource;					
 				}else{
 					DocObject.Data = Data;
@@ -46,7 +45,7 @@ namespace Converter{
 			try{
 
 				base.ConvertCSToULD(DocObject);
-				if(DocObject.DataSourceNames != null && DocObject.DataSourceNames != String.Empty){
+				if(DocObject.DataSourceNames != null && DocObject.DataSourceNames != string.Empty){
 					DataSource = DocObject.DataSourceNames;
 				}else{
 					Data = DocObject.Data;

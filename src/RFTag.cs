@@ -209,11 +209,11 @@ namespace Converter
                 Attributes = (int)((IITagBlock)CsBlock).Attributes;
                 Retries = ((IITagBlock)CsBlock).Retries;
                 //Default values. Only one of these two fields can be filled.
-                if (((IITagBlock)CsBlock).LinkedObjectName != String.Empty)
+                if (((IITagBlock)CsBlock).LinkedObjectName != string.Empty)
                 {
                     LinkedObjectName = ((IITagBlock)CsBlock).LinkedObjectName;
                 }
-                if (((IITagBlock)CsBlock).Value is String)
+                if (((IITagBlock)CsBlock).Value is string)
                 {
                     Data = (string)((IITagBlock)CsBlock).Value;
                 }
@@ -253,7 +253,7 @@ namespace Converter
                 object oValue = ((IITagProperty)CSTagProperty).Value;
                 // The value is kept as text. Integers and doubles are formatted with the current
                 // culture, so 1.5 can become "1,5". Other types leave Value unchanged.
-                if (oValue is String)
+                if (oValue is string)
                 {
                     Value = (string)((IITagProperty)CSTagProperty).Value;
                 }

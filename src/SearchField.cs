@@ -1,5 +1,4 @@
 using System;
-using Fenritor.Module.Utility;
 
 namespace Converter
 {
