@@ -108,6 +108,44 @@ namespace Converter
 
         #region 座標変換
 
+        public bool ConvertULDToCS(DocObject DocObject)
+        {
+            // The mirror of ConvertCSToULD: the same members and property ids, each value with
+            // the type that ConvertCSToULD reads back.
+            DocObject.ForeColor = Color.RGBToIntColor(this.ForeColor);
+            DocObject.BackColor = Color.RGBToIntColor(this.BackColor);
+            DocObject.Rotation = this.Rotation;
+            DocObject.Printable = this.IsPrintable ? 1 : 0;
+            DocObject.Locked = this.IsLocked ? 1 : 0;
+            SetProperty(DocObject, enumSHPProperty.shpShape, this.Shape);
+            SetProperty(DocObject, enumSHPProperty.shpDrawWidth, this.LineWidth);
+            SetProperty(DocObject, enumSHPProperty.shpOutline, this.UseOutLine);
+            SetProperty(DocObject, enumSHPProperty.shpDrawStyle, this.LineDashStyle);
+            SetProperty(DocObject, enumSHPProperty.shpJoinStyle, this.LineJoin);
+            SetProperty(DocObject, enumSHPProperty.shpStartCap, this.LineStartCap);
+            SetProperty(DocObject, enumSHPProperty.shpEndCap, this.LineEndCap);
+            SetProperty(DocObject, enumSHPProperty.shpDashCap, this.LineDashCap);
+            SetProperty(DocObject, enumSHPProperty.shpFill, this.UseBackGround);
+            SetProperty(DocObject, enumSHPProperty.shpRoundX, this.RoundPercentX);
+            SetProperty(DocObject, enumSHPProperty.shpRoundY, this.RoundPercentY);
+            SetProperty(DocObject, enumSHPProperty.shpDrawBorder, this.UseBorder);
+            SetProperty(DocObject, enumSHPProperty.shpDrawPattern, this.LinePatternName);
+            SetProperty(DocObject, enumSHPProperty.shpFillPattern, this.BackPatternName);
+            SetProperty(DocObject, enumSHPProperty.shpDrawForeColor, Color.RGBToIntColor(this.LinePatternBackColor));
+            SetProperty(DocObject, enumSHPProperty.shpBackColor, Color.RGBToIntColor(this.BackPatternBackColor));
+            return true;
+        }
+
+        /// <summary>
+        /// Sets one property through its own DocObjectProperty, released straight after.
+        /// </summary>
+        private static void SetProperty(DocObject DocObject, enumSHPProperty Id, object Value)
+        {
+            DocObjectProperty LabelDocObjectProperty = DocObject.GetPropertyID(Id);
+            LabelDocObjectProperty.Value = Value;
+            Marshal.ReleaseComObject(LabelDocObjectProperty);
+        }
+
         public bool ConvertCSToULD(DocObject DocObject)
         {
 
