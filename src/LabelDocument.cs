@@ -69,8 +69,7 @@ namespace Converter
 		}
 
 		/// <summary>
-		/// General and Page must already be non-null here; every other section is rebuilt from the
-		/// document.
+		/// Every section is rebuilt from the document.
 		/// </summary>
 		public bool ConvertCSToULD(LabelManager2.Document CsDoc)
 		{
@@ -81,9 +80,11 @@ namespace Converter
 
 			Name = CsDoc.Name;
 			
+			this.General = new General();
 			this.General.ConvertCSToULD(CsDoc);
 			// CsDoc.Format is fetched a second time here; that reference is never released, unlike
 			// CsDocFormat.
+			this.Page = new Page();
 			this.Page.ConvertCSToULD(CsDoc, CsDoc.Format);
 			this.Databases = new List<Database>{new Database()};
 			this.Databases[0].ConvertCSToULD(CsDocDatabase);
@@ -113,6 +114,8 @@ namespace Converter
 
 		public void WriteUld(Stream uldStream)
 		{
+			XmlSerializer serializer = new XmlSerializer(typeof(LabelDocument));
+			serializer.Serialize(uldStream, this);
 		}
 	}
 }

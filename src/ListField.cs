@@ -99,7 +99,7 @@ namespace Converter
 
 				//Back Color
 				objProperty = DocObject.GetPropertyID(1036);
-				objProperty.Value = LineSeparatorBackColor;
+				objProperty.Value = Converter.Color.RGBToIntColor(LineSeparatorBackColor);
 				System.Runtime.InteropServices.Marshal.ReleaseComObject(objProperty);
 
 				//Line Height
