@@ -259,6 +259,8 @@ namespace Converter
             }
             else if (CsVar.TriggerMode == enumTriggerMode.ccRepeatValue)
             {
+                // An empty name is what reads back as repeat mode.
+                CarryFromVariableName = string.Empty;
                 // The trigger parameter can come back either as a string or as an integer. A
                 // string such as "5" is parsed to 5, and a non-numeric string throws. Any other
                 // type leaves Repeat unchanged.
