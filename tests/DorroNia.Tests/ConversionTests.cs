@@ -22,7 +22,7 @@ namespace DorroNia.Tests
             return new Document(new LabelManager2.Application()) { Name = "sample" };
         }
 
-        static object Parameter(LabelManager2.Printer printer, string name)
+        internal static object Parameter(LabelManager2.Printer printer, string name)
         {
             object value;
             printer.GetParameter(name, out value);

@@ -72,14 +72,9 @@ namespace DorroNia.Tests
         {
             LabelManager2.Printer printer = doc.Printer;
             Assert.True(new PrinterSettings { StdOptions = 0x0C01 | 0x0004 }.ConvertULDToCS(printer));
-            object value;
             foreach (string flag in new[] { "VAR_FIELDS_ONLY", "RIBBON_SAVER", "CUTTER", "CUT_FINAL_PIECE" })
-            {
-                printer.GetParameter(flag, out value);
-                Assert.Equal(true, value);
-            }
-            printer.GetParameter("MIRROR", out value);
-            Assert.Equal(false, value);
+                Assert.Equal(true, ConversionTests.Parameter(printer, flag));
+            Assert.Equal(false, ConversionTests.Parameter(printer, "MIRROR"));
 
             // Ribbon saver is not read back, and the final cut only counts with the cutter.
             PrinterSettings back = new PrinterSettings();
