@@ -218,10 +218,9 @@ namespace Converter
             CsVar.Increment = Increment;
             CsVar.MaxValue = MaxValue;
             CsVar.ResetToValue = ResetValue;
-            // A variable name switches the trigger to variable mode, and Repeat is then ignored. A
-            // null name also differs from String.Empty, so null takes this branch too. Only an
-            // empty string selects repeat mode.
-            if (CarryFromVariableName != string.Empty)
+            // A variable name switches the trigger to variable mode, and Repeat is then ignored. An
+            // empty or missing name selects repeat mode.
+            if (!string.IsNullOrEmpty(CarryFromVariableName))
             {
                 CsVar.TriggerMode = enumTriggerMode.ccVariable;
                 CsVar.TriggerParameter = CarryFromVariableName;

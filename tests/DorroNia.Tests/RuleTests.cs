@@ -96,6 +96,10 @@ namespace DorroNia.Tests
             Assert.True(new CounterSettings { CarryFromVariableName = "", Repeat = 4 }.ConvertULDToCS(counter));
             Assert.Equal(enumTriggerMode.ccRepeatValue, counter.TriggerMode);
             Assert.Equal(4, counter.TriggerParameter);
+            Assert.True(new CounterSettings { CarryFromVariableName = "Other" }.ConvertULDToCS(counter));
+            Assert.True(new CounterSettings { CarryFromVariableName = null, Repeat = 3 }.ConvertULDToCS(counter));
+            Assert.Equal(enumTriggerMode.ccRepeatValue, counter.TriggerMode);
+            Assert.Equal(3, counter.TriggerParameter);
 
             // Read back, repeat mode keeps an empty name, and a repeat given as text is parsed.
             counter.TriggerParameter = "5";
