@@ -53,10 +53,8 @@ namespace Converter{
 				if(cspl != null){
 					CsFree.ValueFromPickList = this.IsValueFromPickList;
 					this.PickList.ConvertULDToCS(cspl);
+					Marshal.ReleaseComObject(cspl);
 				}
-				// Release runs even when the pick list is null, which throws, and this method has
-				// no catch of its own.
-				Marshal.ReleaseComObject(cspl);
 			}
 			CsFree.RestoreAfterPrinting = this.RestoreAfterPrinting;
 			CsFree.ClearAfterPrint = this.ClearAfterPrinting;
@@ -93,8 +91,8 @@ namespace Converter{
 					this.IsValueFromPickList = CsFree.ValueFromPickList;
 					this.PickList = new PickList();
 					this.PickList.ConvertCSToULD(cspl);
+					Marshal.ReleaseComObject(cspl);
 				}
-				Marshal.ReleaseComObject(cspl);
 			}
 			this.RestoreAfterPrinting = CsFree.RestoreAfterPrinting;
 			this.ClearAfterPrinting = CsFree.ClearAfterPrint;
