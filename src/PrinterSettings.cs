@@ -30,8 +30,7 @@ namespace Converter
 
         public PrinterSettings()
         {
-			// StdOptions starts at 0 because GetStdOptions only ORs bits in and never clears them.
-			// Reading twice into the same object keeps any bits set earlier.
+			// StdOptions starts at 0; GetStdOptions clears the bits it reads before ORing them in.
 			this.StdOptions = 0;
         }
 
@@ -363,6 +362,9 @@ namespace Converter
             Value = new System.Runtime.InteropServices.VariantWrapper(null);
             CsPrinter.GetParameter("CUT_FINAL_PIECE", out Value);
             bool blCutFinal = (bool)Value;
+
+			// The bits read below are cleared first; the others keep what the file gave.
+			this.StdOptions = this.StdOptions & ~0x0DCB;
 
 			//可変印刷
 			if (blvariableprint)

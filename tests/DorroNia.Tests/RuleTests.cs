@@ -76,12 +76,12 @@ namespace DorroNia.Tests
                 Assert.Equal(true, ConversionTests.Parameter(printer, flag));
             Assert.Equal(false, ConversionTests.Parameter(printer, "MIRROR"));
 
-            // Ribbon saver is not read back, and the final cut only counts with the cutter.
+            // Ribbon saver is not read back, and the final cut only counts with the cutter; a
+            // flag turned off is cleared when read again into the same settings.
             PrinterSettings back = new PrinterSettings();
             Assert.True(back.ConvertCSToULD(printer));
             Assert.Equal(0x0C01, back.StdOptions);
             printer.SetParameter("CUTTER", false);
-            back = new PrinterSettings();
             Assert.True(back.ConvertCSToULD(printer));
             Assert.Equal(0x0001, back.StdOptions);
         }
