@@ -134,6 +134,7 @@ namespace Converter
 				DatabaseSource = CsTableLookup.DatabaseSource;
 				TableName = CsTableLookup.TableName;
 				OutputField = CsTableLookup.ResultField;
+				Query = CsTableLookup.Query;
 			}
 			catch(Exception ex)
 			{
