@@ -129,33 +129,32 @@ namespace Converter{
 				CsCounter = CsCounters.Item(this.Counters[i].Name);
 				if(CsCounter != null){
 					this.Counters[i].ConvertULDToCS(CsCounter);
+					Marshal.ReleaseComObject(CsCounter);
 				}
-				// Release is called even when the lookup returned null, which throws.
-				Marshal.ReleaseComObject(CsCounter);
 			}
 			//Convert Date
 			for(int i=0; this.Dates != null && i<this.Dates.Count; i++){
 				CsDate = CsDates.Item(this.Dates[i].Name);
 				if(CsDate != null){
 					this.Dates[i].ConvertULDToCS(CsDate);
+					Marshal.ReleaseComObject(CsDate);
 				}
-				Marshal.ReleaseComObject(CsDate);
 			}
 			//Convert TableLookUp
 			for(int i=0; this.TableLookups != null && i<this.TableLookups.Count; i++){
 				CsTableLookup = CsTableLookups.Item(this.TableLookups[i].Name);
 				if(CsTableLookup != null){
 					this.TableLookups[i].ConvertULDToCS(CsTableLookup);
+					Marshal.ReleaseComObject(CsTableLookup);
 				}
-				Marshal.ReleaseComObject(CsTableLookup);
 			}
 			//Convert Formula
 			for(int i=0; this.Formulas != null && i<this.Formulas.Count; i++){
 				CsFormula = CsFormulas.Item(this.Formulas[i].Name);
 				if(CsFormula != null){
 					this.Formulas[i].ConvertULDToCS(CsFormula);
+					Marshal.ReleaseComObject(CsFormula);
 				}
-				Marshal.ReleaseComObject(CsFormula);
 			}
 
 			Marshal.ReleaseComObject(CsDates);
