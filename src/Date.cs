@@ -30,7 +30,7 @@ namespace Converter
 		#region "internal method"
 
 		/// <summary>
-		/// Errors are shown but this still returns true.
+		/// Errors are shown and false is returned.
 		/// </summary>
 		public bool ConvertULDToCS(LabelManager2.DateTime CsDate)
 		{
@@ -63,6 +63,7 @@ namespace Converter
 			catch(Exception ex)
 			{
 				DorroNia.AlertMessageBox.Show(ex.Message);
+				return false;
 			}
 			return true;
 		}

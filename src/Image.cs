@@ -57,7 +57,9 @@ namespace Converter
 					CsImage.VertFlip = 1;
 				}else if(this.Mirror == EnumMirror.Horizontal){
 					CsImage.HorzFlip = 1;
+					CsImage.VertFlip = 0;
 				}else if(this.Mirror == EnumMirror.Vertical){
+					CsImage.HorzFlip = 0;
 					CsImage.VertFlip = 1;
 				}else{
 					CsImage.HorzFlip = 0;

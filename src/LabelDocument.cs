@@ -82,10 +82,8 @@ namespace Converter
 			
 			this.General = new General();
 			this.General.ConvertCSToULD(CsDoc);
-			// CsDoc.Format is fetched a second time here; that reference is never released, unlike
-			// CsDocFormat.
 			this.Page = new Page();
-			this.Page.ConvertCSToULD(CsDoc, CsDoc.Format);
+			this.Page.ConvertCSToULD(CsDoc, CsDocFormat);
 			this.Databases = new List<Database>{new Database()};
 			this.Databases[0].ConvertCSToULD(CsDocDatabase);
 			this.Variables = new Variables();

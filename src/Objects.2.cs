@@ -289,10 +289,10 @@ namespace Converter
                 }
             }
 
-            // OtherObjects is built only when the document holds more objects than these four
-            // counts add up to. For example, 2 barcodes, 1 image, 0 shapes and 3 texts against a
-            // Count of 7 give 6 < 7, so it is built.
-            if (nBarcodes + nImages + nShapes + nTexts < CsObjects.Count)
+            // OtherObjects is built only when the document holds more objects than these five
+            // counts add up to. For example, 2 barcodes, 1 image, 0 OLE objects, 0 shapes and 3
+            // texts against a Count of 7 give 6 < 7, so it is built.
+            if (nBarcodes + nImages + nOLEObjects + nShapes + nTexts < CsObjects.Count)
             {
                 //サポートされていないオブジェクトコレクションを設定する
                 this.OtherObjects = new OtherObjects ();

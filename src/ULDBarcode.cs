@@ -330,6 +330,7 @@ namespace Converter
             this.RowsCount = CsCode2D.Rows;
             this.ECC = CsCode2D.ECC;
 
+            Marshal.ReleaseComObject(CsOptions);
             Marshal.ReleaseComObject(CsCode2D);
             return true;
         }
