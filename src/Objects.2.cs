@@ -138,9 +138,10 @@ namespace Converter
                         // Texts are the only kind caught one at a time. A failing text shows its
                         // message and the loop goes on with the next one, whereas a failure in any
                         // other kind ends the whole conversion.
+                        LabelManager2.Text csText = null;
                         try
                         {
-                        LabelManager2.Text csText = csTexts.Add(Texts[m].Name);
+                        csText = csTexts.Add(Texts[m].Name);
                         if (csText != null)
                         {
 
@@ -152,6 +153,8 @@ namespace Converter
                         catch(Exception e)
                         {
                             DorroNia.AlertMessageBox.Show (e.Message);
+                            if (csText != null)
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(csText);
                         }
                     }
                 }

@@ -70,13 +70,15 @@ namespace Converter
 
             LabelManager2.TextString lmString;
             LabelManager2.TextStrings lmStrings = Text.Strings;
+            bool converted = true;
             // Strings must be non-null. Each entry is added under the keys String0, String1 and so
-            // on.
+            // on; a string that fails is reported, the others still go in, and false is returned.
             for (int i = 0; i < this.Strings.Count; i++)
             {
                 string key = "String" + i.ToString();
                 lmString = lmStrings.Add(key);
-                this.Strings[i].ConvertULDToCS(lmString);
+                if (!this.Strings[i].ConvertULDToCS(lmString))
+                    converted = false;
                 Marshal.ReleaseComObject(lmString);
             }
 
@@ -84,7 +86,7 @@ namespace Converter
             Text.Locked = this.ShapeSettings.IsLocked ? (int)LabelManager2.enumBoolean.boTrue : (int)LabelManager2.enumBoolean.boFalse;
 
             Marshal.ReleaseComObject(lmStrings);
-            return true;
+            return converted;
         }
 
         /// <summary>
@@ -106,17 +108,20 @@ namespace Converter
             LabelManager2.TextString lmString;
             LabelManager2.TextStrings lmStrings = Text.Strings;
             this.Strings = new List<String>();
-            // TextStrings is 1-based, so item i+1 fills Strings[i].
+            bool converted = true;
+            // TextStrings is 1-based, so item i+1 fills Strings[i]; a string that fails is reported
+            // and false is returned.
             for (int i = 0; i < lmStrings.Count; i++)
             {
                 this.Strings.Add(new String());
                 lmString = lmStrings.Item(i + 1);
-                this.Strings[i].ConvertCSToULD(lmString);
+                if (!this.Strings[i].ConvertCSToULD(lmString))
+                    converted = false;
                 Marshal.ReleaseComObject(lmString);
             }
 
             Marshal.ReleaseComObject(lmStrings);
-            return true;
+            return converted;
         }
         #endregion
     }
@@ -159,10 +164,12 @@ namespace Converter
         /// <returns></returns>
         public bool ConvertULDToCS(LabelManager2.TextString CsString)
         {
+            LabelManager2.IFontDisp CsFont = null;
             try
             {
-                // The font wrapper is released once colors, data and variable have been set.
-                LabelManager2.IFontDisp CsFont = CsString.Font;
+                // The font wrapper is released once colors, data and variable have been set, or
+                // when one of them fails.
+                CsFont = CsString.Font;
                 this.Font.ConvertULDToCS(CsFont);
 
 
@@ -183,6 +190,8 @@ namespace Converter
             catch (Exception ex)
             {
                 DorroNia.AlertMessageBox.Show(ex.Message);
+                if (CsFont != null)
+                    Marshal.ReleaseComObject(CsFont);
                 return false;
             }
 
@@ -191,10 +200,11 @@ namespace Converter
 
         public bool ConvertCSToULD(LabelManager2.TextString CsString)
         {
+            LabelManager2.IFontDisp CsFont = null;
             try
             {
                 this.Font = new Font();
-                LabelManager2.IFontDisp CsFont = CsString.Font;
+                CsFont = CsString.Font;
                 this.Font.ConvertCSToULD(CsFont);
 
                 this.BackColor = Color.IntColorToRGB(CsString.BackColor);
@@ -207,6 +217,8 @@ namespace Converter
             catch (Exception ex)
             {
                 DorroNia.AlertMessageBox.Show(ex.Message);
+                if (CsFont != null)
+                    Marshal.ReleaseComObject(CsFont);
                 return false;
             }
             return true;
