@@ -96,6 +96,7 @@ namespace DorroNia.Tests
             Assert.True(new CounterSettings { CarryFromVariableName = "", Repeat = 4 }.ConvertULDToCS(counter));
             Assert.Equal(enumTriggerMode.ccRepeatValue, counter.TriggerMode);
             Assert.Equal(4, counter.TriggerParameter);
+            // A name left out of the file (null) selects repeat mode too.
             Assert.True(new CounterSettings { CarryFromVariableName = "Other" }.ConvertULDToCS(counter));
             Assert.True(new CounterSettings { CarryFromVariableName = null, Repeat = 3 }.ConvertULDToCS(counter));
             Assert.Equal(enumTriggerMode.ccRepeatValue, counter.TriggerMode);
