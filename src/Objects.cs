@@ -1,464 +1,335 @@
 using System;
-using System.Collections.Generic;
 using LabelManager2;
-using DorroNia;
 
 namespace Converter
 {
     /// <summary>
-    /// A text art object. Its specific settings are reached through numeric property identifiers
-    /// rather than typed members.
+    ///  ULD帳票オブジェクトで使用するオブジェクトを管理するクラス
     /// </summary>
-    public class TextArt : OtherObject
+    public class Objects
     {
-        public enum EnumAlignHorizontal
-        {
-            Left = 0,
-            Center = 1,
-            Right = 2,
-            Justify = 3
-        }
-        public enum EnumAlignVertical
-        {
-            Top = 0,
-            Center = 1,
-            Bottom = 2
-        }
-        public enum EnumBreaking
-        {
-            Character = 0,
-            Word = 1,
-            Line = 2
-        }
-        public enum EnumCharSpacing
-        {
-            Normal = 0,
-            Dense = 1,
-            Loose = 2,
-            Custom = 3
-        }
 
-        //Property identifiers of the TextArt object
-        private const int ShadowUsePropertyId = 1280;
-        private const int FillUsePropertyId = 1281;
-        private const int FillColorPropertyId = 1282;
-        private const int FillPatternNamePropertyId = 1283;
-        private const int FillBackColorPropertyId = 1284;
-        private const int OutlineUsePropertyId = 1285;
-        private const int OutlineColorPropertyId = 1286;
-        private const int OutlinePatternNamePropertyId = 1287;
-        private const int OutlineBackColorPropertyId = 1288;
-        private const int OutlineWidthPropertyId = 1289;
-        private const int ShadowColorPropertyId = 1290;
-        private const int ShadowPatternNamePropertyId = 1291;
-        private const int ShadowBackColorPropertyId = 1292;
-        private const int ShadowWidthPropertyId = 1293;
-        private const int BendToShapePropertyId = 1294;
-        private const int StartAnglePropertyId = 1295;
-        private const int SweepAnglePropertyId = 1296;
-        private const int AlignmentHorizPropertyId = 1297;
-        private const int AlignmentVertPropertyId = 1298;
-        private const int BreakingPropertyId = 1299;
-        private const int CharSpacingTypePropertyId = 1300;
-        private const int CharSpacingCustomPropertyId = 1301;
-        private const int OrientationPropertyId = 1302;
+        #region 字句特徴
+        /// <summary>
+        /// ULD帳票で使用するバーコードオジェクト
+        /// </summary>
+        public BarcodeCollection Barcodes;
+        /// <summary>
+        /// ULD帳票で使用するイメージオジェクト
+        /// </summary>
+        public ImageCollection Images;
+        /// <summary>
+        /// ULD帳票で使用しているOLEオジェクト
+        /// </summary>
+        public OLEObjectCollection OLEObjects;
+        /// <summary>
+        /// ULD帳票で使用しているShapeオジェクト
+        /// </summary>
+        public ShapeCollection Shapes;
+        /// <summary>
+        /// ULD帳票で使用しているTextオジェクト
+        /// </summary>
+        public TextCollection Texts;
+        /// <summary>
+        /// ULD帳票で使用しているサポートされていないオジェクト
+        /// (Barcodes、Images、OLEObjects、Shapes、Texts以外)
+        /// </summary>
+        public OtherObjects OtherObjects;
+        #endregion 字句特徴
 
-        //Atrributes
-        public bool Fill; //Fill the TextArt
-        public string FillColor;
-        public string FillPatternName; //Name of the fill pattern
-        public string FillBackColor; //Background color if the pattern fill is used
-        public bool UseOutline; //If the TextArt has an outline
-        public string OutlineColor;
-        public string OutlinePatternName;
-        public string OutlineBackColor;
-        public int OutlineWidth;
-        public bool UseShadow; //If the TextArt has a shadow
-        public string ShadowColor;
-        public string ShadowPatternName;
-        public string ShadowBackColor;
-        public int ShadowWidth;
-        //Text area specifications
-        public bool BendToShape; //Size to the shape, if false use width and height
-        public int StartAngle;
-        public int SweepAngle;
-        public EnumAlignHorizontal AlignmentHorizontal;
-        public EnumAlignVertical AlignmentVertical;
-        public EnumBreaking Breaking;
-        //Character layout settings
-        public EnumCharSpacing CharSpacing;
-        public int CharSpacingCustom;
-        public int CharAngle;
+        #region コンストラクタ
 
-        // Convert Unicode Label Definition TextArt to SDK TextArt
-        public bool ConvertULDToCS(DocObject DocObject)
+        public Objects()
         {
-            try
+
+        }
+        #endregion コンストラクタ
+
+        #region コンバートメソッド
+        /// <summary>
+        /// StandardからDocumentへコンバートする
+        /// </summary>
+        /// <param name="CsObjects">LabelManager2オブジェクトリスト</param>
+        public bool ConvertULDToCS(DocObjects CsObjects)
+        {
+            //csオブジェクト群の取得
+            Barcodes csBarcodes = CsObjects.Barcodes;
+            // Every collection is fetched up front and released only at the end of the method. An
+            // exception in between skips those releases and reaches the caller's catch.
+            Images csImages = CsObjects.Images;
+            OLEObjects csOLEObjects = CsObjects.OLEObjects;
+            Shapes csShapes = CsObjects.Shapes;
+            Texts csTexts = CsObjects.Texts;
+
+            //バーコードコレクションを設定する
+            if (this.Barcodes != null)
             {
-                //Inherited
-                base.ConvertULDToCS(DocObject);
-
-                DocObjectProperty oProp = DocObject.GetPropertyID(FillUsePropertyId);
-                oProp.Value = Fill;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(FillColorPropertyId);
-                // Colors are converted from the text form to the engine's integer form.
-                oProp.Value = Converter.Color.RGBToIntColor(FillColor);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(FillPatternNamePropertyId);
-                oProp.Value = FillPatternName;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(FillBackColorPropertyId);
-                oProp.Value = Converter.Color.RGBToIntColor(FillBackColor);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(OutlineUsePropertyId);
-                oProp.Value = UseOutline;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(OutlineColorPropertyId);
-                oProp.Value = Converter.Color.RGBToIntColor(OutlineColor);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(OutlinePatternNamePropertyId);
-                oProp.Value = OutlinePatternName;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(OutlineBackColorPropertyId);
-                oProp.Value = Converter.Color.RGBToIntColor(OutlineBackColor);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(OutlineWidthPropertyId);
-                oProp.Value = OutlineWidth;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(ShadowUsePropertyId);
-                oProp.Value = UseShadow;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(ShadowColorPropertyId);
-                oProp.Value = Converter.Color.RGBToIntColor(ShadowColor);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(ShadowPatternNamePropertyId);
-                oProp.Value = ShadowPatternName;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(ShadowBackColorPropertyId);
-                oProp.Value = Converter.Color.RGBToIntColor(ShadowBackColor);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(ShadowWidthPropertyId);
-                oProp.Value = ShadowWidth;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(BendToShapePropertyId);
-                oProp.Value = BendToShape;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(StartAnglePropertyId);
-                oProp.Value = StartAngle;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(SweepAnglePropertyId);
-                oProp.Value = SweepAngle;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(AlignmentHorizPropertyId);
-                oProp.Value = AlignmentHorizontal;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(AlignmentVertPropertyId);
-                oProp.Value = AlignmentVertical;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(BreakingPropertyId);
-                oProp.Value = Breaking;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(CharSpacingTypePropertyId);
-                oProp.Value = CharSpacing;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(CharSpacingCustomPropertyId);
-                oProp.Value = CharSpacingCustom;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(OrientationPropertyId);
-                oProp.Value = CharAngle;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-                // Locked is written last as 1 or 0, after the inherited conversion.
-                DocObject.Locked = ((bool)this.ShapeSettings.IsLocked) ? 1 : 0;
-            }
-            catch (Exception e)
-            {
-                AlertMessageBox.Show(e.Message);
-                return false;
-            }
-            return true;
-        }
-        // Convert SDK TextArt to Unicode Label Definition TextArt
-        public bool ConvertCSToULD(DocObject DocObject)
-        {
-            try
-            {
-                //Inherited
-                base.ConvertCSToULD(DocObject);
-                
-                DocObjectProperty oProp = DocObject.GetPropertyID(FillUsePropertyId);
-                Fill = (Boolean)oProp.Value;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-                
-                oProp = DocObject.GetPropertyID(FillColorPropertyId);
-                FillColor = Converter.Color.IntColorToRGB((Int32)oProp.Value);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(FillPatternNamePropertyId);
-                FillPatternName = (string)oProp.Value;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(FillBackColorPropertyId);
-                FillBackColor = Converter.Color.IntColorToRGB((Int32)oProp.Value);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(OutlineUsePropertyId);
-                UseOutline = (Boolean)oProp.Value;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(OutlineColorPropertyId);
-                OutlineColor = Converter.Color.IntColorToRGB((Int32)oProp.Value);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(OutlinePatternNamePropertyId);
-                OutlinePatternName = (string)oProp.Value;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(OutlineBackColorPropertyId);
-                OutlineBackColor = Converter.Color.IntColorToRGB((Int32)oProp.Value);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(OutlineWidthPropertyId);
-                OutlineWidth = (Int32)oProp.Value;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(ShadowUsePropertyId);
-                UseShadow = (Boolean)oProp.Value;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(ShadowColorPropertyId);
-                ShadowColor = Converter.Color.IntColorToRGB((Int32)oProp.Value);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(ShadowPatternNamePropertyId);
-                ShadowPatternName = (string)oProp.Value;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(ShadowBackColorPropertyId);
-                ShadowBackColor = Converter.Color.IntColorToRGB((Int32)oProp.Value);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(ShadowWidthPropertyId);
-                ShadowWidth = (Int32)oProp.Value;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(BendToShapePropertyId);
-                BendToShape = (Boolean)oProp.Value;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(StartAnglePropertyId);
-                StartAngle = (Int32)oProp.Value;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(SweepAnglePropertyId);
-                SweepAngle = (Int32)oProp.Value;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(AlignmentHorizPropertyId);
-                AlignmentHorizontal = (EnumAlignHorizontal)oProp.Value;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(AlignmentVertPropertyId);
-                AlignmentVertical = (EnumAlignVertical)oProp.Value;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(BreakingPropertyId);
-                Breaking = (EnumBreaking)oProp.Value;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(CharSpacingTypePropertyId);
-                CharSpacing = (EnumCharSpacing)oProp.Value;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(CharSpacingCustomPropertyId);
-                CharSpacingCustom = (Int32)oProp.Value;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-
-                oProp = DocObject.GetPropertyID(OrientationPropertyId);
-                CharAngle = (Int32)oProp.Value;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
-            }
-            catch (Exception e)
-            {
-                AlertMessageBox.Show(e.Message);
-                return false;
-            }
-            return true;
-        }
-    }
-    /// <summary>
-    /// A typed list of text art objects. The name indexer uses the inherited Name and compares it
-    /// exactly.
-    /// </summary>
-    public class TextArtCollection : System.Collections.CollectionBase
-    {
-        // Indexer by index
-        public TextArt this[int index]
-        {
-            get { return ((TextArt)this.List[index]); }
-            set { this.List[index] = value; }
-        }
-        // Indexer by name
-        public TextArt this[string Name]
-        {
-            get
-            {
-                // Returns the first match, or null when there is none.
-                for (int i = 0; i < this.List.Count; i++)
+                // Null entries are skipped, so the lists may contain gaps without stopping the
+                // conversion.
+                for (int i = 0; i < Barcodes.Count; i++)
                 {
-                    if (((TextArt)this.List[i]).Name == Name) return ((TextArt)this.List[i]);
-                }
-                return null;
-            }
-            set
-            {
-                // Replaces every entry with this name. Nothing is added when the name is absent.
-                for (int i = 0; i < this.List.Count; i++)
-                {
-                    if (((TextArt)this.List[i]).Name == Name) this.List[i] = value;
+                    if (Barcodes[i] != null)
+                    {
+                        // Each object is created under its stored name and its other properties
+                        // are copied onto it. Its COM reference is released at once so references
+                        // do not build up over long lists.
+                        LabelManager2.Barcode csBarcode = csBarcodes.Add(Barcodes[i].Name);
+                        Barcodes[i].ConvertULDToCS(csBarcode);
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(csBarcode);
+                    }
                 }
             }
-        }
-
-        #region CollectionBase functions
-        public int Add(TextArt value)
-        {
-            return this.List.Add(value);
-        }
-
-        public int IndexOf(TextArt value)
-        {
-            return List.IndexOf(value);
-        }
-
-        public void Insert(int index, TextArt value)
-        {
-            List.Insert(index, value);
-        }
-
-        public void Remove(TextArt value)
-        {
-            List.Remove(value);
-        }
-        #endregion
-    }
-
-    /// <summary>
-    /// A rich text field. Only the inherited settings and the lock state are written.
-    /// </summary>
-    public class RichTextField : OtherObject
-    {
-        public RichTextField() { }
-
-        public bool ConvertULDToCS(DocObject DocObject)
-        {
-            try
+            
+            //イメージコレクションを設定する
+            if (this.Images != null)
             {
-                //Inherited
-                base.ConvertULDToCS(DocObject);
-
-                DocObject.Locked = ((bool)this.ShapeSettings.IsLocked) ? 1 : 0;
-            }
-            catch (Exception e)
-            {
-                AlertMessageBox.Show(e.Message);
-                return false;
-            }
-            return true;
-        }
-
-        public bool ConvertCSToULD(DocObject DocObject)
-        {
-            try
-            {
-                //Inherited
-                base.ConvertCSToULD(DocObject);
-            }
-            catch (Exception e)
-            {
-                AlertMessageBox.Show(e.Message);
-                return false;
-            }
-            return true;
-        }
-    }
-
-    /// <summary>
-    /// A typed list of rich text fields. The name indexer compares names exactly.
-    /// </summary>
-    public class RichTextFieldCollection : System.Collections.CollectionBase
-    {
-        // Indexer by index
-        public RichTextField this[int index]
-        {
-            get { return ((RichTextField)this.List[index]); }
-            set { this.List[index] = value; }
-        }
-        // Indexer by name
-        public RichTextField this[string Name]
-        {
-            get
-            {
-                for (int i = 0; i < this.List.Count; i++)
+                for (int j = 0; j < Images.Count; j++)
                 {
-                    // Returns the first match, or null when there is none.
-                    if (((RichTextField)this.List[i]).Name == Name) return ((RichTextField)this.List[i]);
-                }
-                return null;
-            }
-            set
-            {
-                for (int i = 0; i < this.List.Count; i++)
-                {
-                    // Replaces every entry with this name. Nothing is added when the name is
-                    // absent.
-                    if (((RichTextField)this.List[i]).Name == Name) this.List[i] = value;
+                    if (Images[j] != null)
+                    {
+                        LabelManager2.Image csImage = csImages.Add(Images[j].Name);
+                        if (csImage != null)
+                        {
+                            Images[j].ConvertULDToCS(csImage);
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(csImage);
+                        }
+                    }
                 }
             }
-        }
 
-        #region CollectionBase functions
-        public int Add(RichTextField value)
-        {
-            return this.List.Add(value);
-        }
+            //OLEオブジェクトコレクションを設定する
+            if (this.OLEObjects != null)
+            {
+                for (int k = 0; k < OLEObjects.Count; k++)
+                {
+                    if (OLEObjects[k] != null)
+                    {
+                        LabelManager2.OLEObject csOLEObject = csOLEObjects.Add(OLEObjects[k].Name);
+                        if (csOLEObject != null)
+                        {
+                            OLEObjects[k].ConvertULDToCS(csOLEObject);
+                            System.Runtime.InteropServices.Marshal.ReleaseComObject(csOLEObject);
+                        }
+                    }
+                }
+            }
 
-        public int IndexOf(RichTextField value)
-        {
-            return List.IndexOf(value);
-        }
+            //シェイプコレクション設定
+            if (this.Shapes != null)
+            {
+                for (int l = 0; l < Shapes.Count; l++)
+                {
+                    if (Shapes[l] != null)
+                    {
+                        // A shape is given the whole Shapes collection rather than an object
+                        // created here, so each shape adds its own entry.
+                        Shapes[l].ConvertULDToCS(csShapes);
+                    }
+                }
+            }
+            //テキストコレクションを設定する
+            if (this.Texts != null)
+            {
+                for (int m = 0; m < Texts.Count; m++)
+                {
 
-        public void Insert(int index, RichTextField value)
-        {
-            List.Insert(index, value);
-        }
+                    if (Texts[m] != null)
+                    {
+                        // Texts are the only kind caught one at a time. A failing text shows its
+                        // message and the loop goes on with the next one, whereas a failure in any
+                        // other kind ends the whole conversion.
+                        LabelManager2.Text csText = null;
+                        try
+                        {
+                        csText = csTexts.Add(Texts[m].Name);
+                        if (csText != null)
+                        {
 
-        public void Remove(RichTextField value)
-        {
-            List.Remove(value);
+                            Texts[m].ConvertULDToCS(csText);
+
+                        	System.Runtime.InteropServices.Marshal.ReleaseComObject(csText);
+                        }
+                        }
+                        catch(Exception e)
+                        {
+                            DorroNia.AlertMessageBox.Show (e.Message);
+                            if (csText != null)
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(csText);
+                        }
+                    }
+                }
+            }
+
+            //サポートされていないオブジェクトコレクションを設定する
+            if (this.OtherObjects != null)
+            {
+                 // Unsupported objects come last and receive the whole DocObjects list, not one
+                 // typed collection.
+                 this.OtherObjects.ConvertULDToCS (CsObjects);
+            }
+
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(csBarcodes);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(csImages);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(csOLEObjects);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(csShapes);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(csTexts);
+
+                // This method always returns true; failures surface only as exceptions.
+                return true;
         }
-        #endregion
+        /// <summary>
+        /// DocumentからStandardへコンバートする
+        /// </summary>
+        /// <param name="CsObjects">LabelManager2オブジェクトリスト</param>
+        public bool ConvertCSToULD(DocObjects CsObjects)
+        {
+            //バーコードコレクションを設定する
+            Barcodes csBarcodes = CsObjects.Barcodes;
+            //イメージコレクションを設定する
+            Images csImages = CsObjects.Images;
+            //OLEオブジェクトコレクションを設定する
+            OLEObjects csOLEObjects = CsObjects.OLEObjects;
+            //シェイプコレクションを設定する
+            Shapes csShapes = CsObjects.Shapes;
+            //テキストコレクションを設定する
+            Texts csTexts = CsObjects.Texts;
+
+
+            //LabelManager2 csShapes の件数
+            int nBarcodes   = csBarcodes.Count;
+            // Counts are read once before the loops, so each loop runs over the number of objects
+            // present at this moment.
+            int nImages  = csImages.Count;
+            int nOLEObjects   = csOLEObjects.Count;
+            int nShapes   = csShapes.Count;
+            int nTexts   = csTexts.Count;
+
+            //バーコードコレクションセット
+            if (0 < nBarcodes)
+            {
+                this.Barcodes = new BarcodeCollection();
+                for (int i = 0; i < nBarcodes; i++)
+                {
+                    // An empty ULD item is added before the COM item is fetched. This keeps index
+                    // i in step with the document even when Item returns null and the entry keeps
+                    // its defaults.
+                    this.Barcodes.Add(new Barcode());
+                    // LabelManager2 collections start at 1, hence i + 1; for example, i = 0 reads
+                    // Item(1).
+                    LabelManager2.Barcode csBarcode = csBarcodes.Item(i + 1);
+                    if (csBarcode != null)
+                    {
+                        this.Barcodes[i].ConvertCSToULD(csBarcode);
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(csBarcode);
+                    }
+                }
+            }
+
+            //イメージコレクションセット
+            if (0 < nImages)
+            {
+                this.Images = new ImageCollection();
+                for (int i = 0; i < nImages; i++)
+                {
+                    this.Images.Add(new Image());
+                    LabelManager2.Image csImage = csImages.Item(i + 1);
+                    if (csImage != null)
+                    {
+                        this.Images[i].ConvertCSToULD(csImage);
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(csImage);
+                    }
+                }
+            }
+
+            //OLEオブジェクトコレクションセット
+            if (0 < nOLEObjects)
+            {
+                this.OLEObjects = new OLEObjectCollection();
+                for (int i = 0; i < nOLEObjects; i++)
+                {
+                    this.OLEObjects.Add(new OLEObject());
+                    LabelManager2.OLEObject csOLEObject = csOLEObjects.Item(i + 1);
+                    if (csOLEObject != null)
+                    {
+                        this.OLEObjects[i].ConvertCSToULD(csOLEObject);
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(csOLEObject);
+                    }
+                }
+            }
+
+            //シェイプコレクションセット
+            if (0 < nShapes)
+            {
+                this.Shapes = new ShapeCollection();
+                for (int i = 0; i < nShapes; i++)
+                {
+                    this.Shapes.Add(new Shape());
+                    LabelManager2.Shape csShape = csShapes.Item(i + 1);
+                    if (csShape != null)
+                    {
+                        this.Shapes[i].ConvertCSToULD(csShape);
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(csShape);
+                    }
+                }
+            }
+
+            //テキストコレクションセット
+            if (0 < nTexts)
+            {
+                this.Texts = new TextCollection();
+                for (int i = 0; i < nTexts; i++)
+                {
+                    this.Texts.Add(new Text());						
+
+                    LabelManager2.Text csText = csTexts.Item(i + 1);
+
+                    if (csText != null)
+                    {
+                        this.Texts[i].ConvertCSToULD(csText);
+
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(csText);
+                    }
+                }
+            }
+
+            // OtherObjects is built only when the document holds more objects than these five
+            // counts add up to. For example, 2 barcodes, 1 image, 0 OLE objects, 0 shapes and 3
+            // texts against a Count of 7 give 6 < 7, so it is built.
+            if (nBarcodes + nImages + nOLEObjects + nShapes + nTexts < CsObjects.Count)
+            {
+                //サポートされていないオブジェクトコレクションを設定する
+                this.OtherObjects = new OtherObjects ();
+                this.OtherObjects.ConvertCSToULD (CsObjects);
+            }
+
+            //バーコードコレクション
+            if (csBarcodes != null)
+            {
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(csBarcodes);
+            }
+            //イメージコレクション
+            if (csImages != null)
+            {
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(csImages);
+            }
+            //OLEオブジェクトコレクション
+            if (csOLEObjects != null)
+            {
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(csOLEObjects);
+            }
+            //シェイプコレクション
+            if (csShapes != null)
+            {
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(csShapes);
+            }
+            //テキストコレクション
+            if (csTexts != null)
+            {
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(csTexts);
+            }
+
+            return true;
+        }
+        #endregion コンバートメソッド
     }
 }
