@@ -48,12 +48,12 @@ namespace Converter{
 			CsTableLookups = CsVariables.TableLookups;
 			
 
-			// Type 0 selects form variables; only the matched kind gets a new COM variable.
+			// Only the matched kind gets a new COM variable.
 			for(int i=0; this.Imports != null && i<this.Imports.Count; i++){
 				if(this.Imports[i].Type == EnumVariableType.DataBase){
 					CsImport = CsDbVar.Add(this.Imports[i].Name);
 				}
-				if(this.Imports[i].Type == 0){
+				if(this.Imports[i].Type == EnumVariableType.Form){
 					CsImport =  CsFormVar.Add(this.Imports[i].Name);
 				}
 				if(this.Imports[i].Type == EnumVariableType.Free){
@@ -110,7 +110,7 @@ namespace Converter{
 					// A database variable not found by name is looked up among the form variables.
 					if(CsImport == null) CsImport = CsFormVar.Item(this.Imports[i].Name);
 				}
-				if(this.Imports[i].Type == 0)
+				if(this.Imports[i].Type == EnumVariableType.Form)
 				{
 					CsImport =  CsFormVar.Item(this.Imports[i].Name);
 				}
