@@ -371,7 +371,7 @@ namespace Converter
         {
             try
             {
-                CsFormula.Name = (string)Name;
+                CsFormula.Name = Name;
                 //Output
                 if (Output != null)
                 {

@@ -113,7 +113,6 @@ namespace Converter
 					cont ++;
 				}
 				SearchFields = new List<SearchField>();
-				begin = -1;
 				// Each search field parses its own entry by index from the key string.
 				for(int i=0;i < cont;i++)
 				{

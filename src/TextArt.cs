@@ -191,7 +191,7 @@ namespace Converter
                 oProp.Value = CharAngle;
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(oProp);
                 // Locked is written last as 1 or 0, after the inherited conversion.
-                DocObject.Locked = ((bool)this.ShapeSettings.IsLocked) ? 1 : 0;
+                DocObject.Locked = this.ShapeSettings.IsLocked ? 1 : 0;
             }
             catch (Exception e)
             {
@@ -379,7 +379,7 @@ namespace Converter
                 //Inherited
                 base.ConvertULDToCS(DocObject);
 
-                DocObject.Locked = ((bool)this.ShapeSettings.IsLocked) ? 1 : 0;
+                DocObject.Locked = this.ShapeSettings.IsLocked ? 1 : 0;
             }
             catch (Exception e)
             {

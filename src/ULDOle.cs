@@ -91,13 +91,6 @@ namespace Converter
                 //Call Object to get Object attributes
                 base.ConvertCSToULD((LabelManager2.DocObject)CsOLEObject);
                 ConnectedServer = CsOLEObject.ConnectedServer;
-                object OleObject = CsOLEObject.Object;
-                System.ComponentModel.PropertyDescriptorCollection nCollection = System.ComponentModel.TypeDescriptor.GetProperties(CsOLEObject);
-                foreach (System.ComponentModel.PropertyDescriptor Prop in nCollection)
-                {
-                    string value = Prop.Name;
-                    value = value ?? "";
-                }
 
                 // A non-empty linked file is recorded and clears Object. Otherwise LinkedFileName
                 // becomes null.

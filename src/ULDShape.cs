@@ -166,8 +166,7 @@ namespace Converter
                         break;
                     case LabelManager2.enumShapeType.stPolygone:
                         this.Type = EnumType.Polygone;
-                        Array arPoints = null;
-                        arPoints = (Array)CsShape.GetPoints();
+                        Array arPoints = (Array)CsShape.GetPoints();
                         bool IsClosed = false;
                         int Len = arPoints.GetUpperBound(0) + 1;
                         // IsClosed is true only when the shape is flagged closed and its first and

@@ -262,7 +262,6 @@ namespace LabelManager2
 
         public string ConnectedServer { get; private set; } = "";
         public string LinkedFileName { get; set; } = "";
-        public object Object { get; set; }
 
         public void ConnectServer(string server)
         {
