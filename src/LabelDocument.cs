@@ -103,7 +103,7 @@ namespace Converter
 		/// </summary>
 		public void WriteUld( string uldFilePath )
 		{
-			// Write the current DomLabel to the ULD file.
+			// Write this document to the ULD file.
 			XmlSerializer serializer = new XmlSerializer(typeof(LabelDocument));
 			TextWriter writer = new StreamWriter(uldFilePath);
 			serializer.Serialize(writer, this);

@@ -9,7 +9,7 @@ namespace Converter
     public class Objects
     {
 
-        #region 字句特徴
+        #region プロパティ変数
         /// <summary>
         /// ULD帳票で使用するバーコードオジェクト
         /// </summary>
@@ -35,7 +35,7 @@ namespace Converter
         /// (Barcodes、Images、OLEObjects、Shapes、Texts以外)
         /// </summary>
         public OtherObjects OtherObjects;
-        #endregion 字句特徴
+        #endregion プロパティ変数
 
         #region コンストラクタ
 

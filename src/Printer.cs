@@ -5,7 +5,7 @@ namespace Converter
 {
     public class Printer
     {
-        #region 字句特徴
+        #region プロパティ変数
 
 		public string PrinterName;
 		public string Port;
@@ -13,7 +13,7 @@ namespace Converter
 
 		public PrinterSettings PrinterSettings;
 
-	#endregion 字句特徴
+	#endregion プロパティ変数
 
         public Printer()
         {

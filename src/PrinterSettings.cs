@@ -341,7 +341,7 @@ namespace Converter
 
             Value = new System.Runtime.InteropServices.VariantWrapper(null);
             CsPrinter.GetParameter("PEEL_OFF", out Value);
-            bool bltear = (bool)Value;
+            bool blPeelOff = (bool)Value;
 
             Value = new System.Runtime.InteropServices.VariantWrapper(null);
             CsPrinter.GetParameter("MIRROR", out Value);
@@ -382,7 +382,7 @@ namespace Converter
 			}
 
 			//剥離
-			if (bltear)
+			if (blPeelOff)
 			{
 				this.StdOptions = this.StdOptions | 0x0008; //0000001000 (shtear)
 			}

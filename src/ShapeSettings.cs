@@ -106,7 +106,7 @@ namespace Converter
         }
         #endregion コンストラクタ
 
-        #region 座標変換
+        #region コンバートメソッド
 
         public bool ConvertULDToCS(DocObject DocObject)
         {
@@ -232,6 +232,6 @@ namespace Converter
             return true;
         }
 
-        #endregion 座標変換
+        #endregion コンバートメソッド
     }
 }

@@ -37,7 +37,7 @@ namespace Converter
         public string VariableName;
         #endregion
 
-        #region Methodss
+        #region Methods
 
         /// <summary>
         /// 

@@ -40,7 +40,7 @@ namespace DorroNia
 	#endregion 例外、エラーメッセージ表示クラス
 
 	/// <summary>
-	/// ワークシート管理オブジェクト
+	/// ULD帳票コンバートオブジェクト
 	/// </summary>
 	[Guid("BD81EA38-6BAF-47ca-9BBD-3A4CDB610B78"),
 	ComVisible(true)]
@@ -82,7 +82,7 @@ namespace DorroNia
 			bool bResult = true;
 			try
 			{
-				//ULDShape変数にシリアライズのための情報を設定する
+				//ULDDoc変数にシリアライズのための情報を設定する
 				XmlSerializer xmlSerializer = new XmlSerializer(typeof(LabelDocument));
                 fsDoc = new FileStream(FileName,FileMode.Open);
 				XmlReaderSettings readerSettings = new XmlReaderSettings();
